@@ -2,7 +2,7 @@ using System;
 using GalaSoft.MvvmLight;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using Ovik.Model;
 using GalaSoft.MvvmLight.Messaging;
 using Ovik.Messaging;
