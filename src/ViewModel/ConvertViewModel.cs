@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Windows;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
@@ -21,18 +22,19 @@ namespace Ovik.ViewModel
         #region Private Members
 
         private Process _process = null;
+        private readonly object _abortLock = new object();
+        private bool _aborted;
 
         private string _output = null;
         private string _outputSize = null;
         private Visibility _outputVisibility;
         private string _outputButtonText = "Hide Output Details";
         private string _conversionStatus = "";
+        private int _progress;
         #endregion
         #region Constructor
         public ConvertViewModel()
         {
-            // Progress raises no change notification, so the bar shows only the value present at
-            // binding.
             Progress = 10;
             Messenger.Default.Register<ConvertVideosMessage>(this, OnConvertVideos);
             Messenger.Default.Register<AbortConversionMessage>(this, OnAbort);
@@ -54,21 +56,42 @@ namespace Ovik.ViewModel
             }
         }
 
-        public int Progress { get; set; }
+        public int Progress
+        {
+            get
+            {
+                return _progress;
+            }
+            set
+            {
+                if (_progress != value)
+                {
+                    _progress = value;
+                    RaisePropertyChanged("Progress");
+                }
+            }
+        }
+
         public RelayCommand ShowOutput { get; private set; }
 
         /// <summary>
-        /// Only the most recently started process is killed, and only if it is still running.
+        /// Ends the batch: no further video is started, and the running process is killed if it
+        /// is still running.
         /// </summary>
         private void OnAbort(AbortConversionMessage message)
         {
-            if (_process == null)
-                return;
+            lock (_abortLock)
+            {
+                _aborted = true;
 
-            if (_process.HasExited)
-                return;
+                if (_process == null)
+                    return;
 
-            _process.Kill();
+                if (_process.HasExited)
+                    return;
+
+                _process.Kill();
+            }
         }
 
         /// <summary>
@@ -78,8 +101,7 @@ namespace Ovik.ViewModel
         {
             List<VideoItem> videos = input as List<VideoItem>;
 
-            // Processes are started without waiting for each to exit, so every video starts at
-            // once. The status ends at "n of n" and _process keeps only the last one.
+            // Each encoder runs to its end before the next one starts, until Cancel ends the batch.
             for (int i = 0; i < videos.Count; i ++)
             {
                 ConversionStatus = "Processing " + (i + 1) + " of " + videos.Count + " videos.";
@@ -112,13 +134,20 @@ namespace Ovik.ViewModel
                 
                 try
                 {
-                    _process = new Process();
-                    _process.EnableRaisingEvents = true;
-                    _process.StartInfo = info;
-                    _process.ErrorDataReceived += process_ErrorDataReceived;
-                    _process.Start();
+                    // Starting under the lock keeps Cancel from missing an encoder that is starting.
+                    lock (_abortLock)
+                    {
+                        if (_aborted)
+                            break;
+
+                        _process = new Process();
+                        _process.EnableRaisingEvents = true;
+                        _process.StartInfo = info;
+                        _process.ErrorDataReceived += process_ErrorDataReceived;
+                        _process.Start();
+                    }
                     _process.BeginErrorReadLine();
-                    
+                    _process.WaitForExit();
                 }
                 catch (Exception ex)
                 {
@@ -129,9 +158,13 @@ namespace Ovik.ViewModel
             }
         }
 
+        /// <summary>
+        /// Arrives on the UI thread; the batch runs on a worker thread.
+        /// </summary>
         private void OnConvertVideos(ConvertVideosMessage message)
         {
-            ConvertVideos(message.Videos);
+            _aborted = false;
+            ThreadPool.QueueUserWorkItem(ConvertVideos, message.Videos);
         }
 
         /// <summary>
