@@ -1,3 +1,5 @@
+using GalaSoft.MvvmLight.Messaging;
+using Ovik.Messaging;
 using Ovik.ViewModel;
 using Xunit;
 
@@ -30,6 +32,20 @@ namespace Ovik.Tests
             main.Previous.Execute(null);
             Assert.Equal(1, main.ViewIndex);
             Assert.Equal("Convert", main.NextName);
+        }
+
+        [Fact]
+        public void AboutAsksForTheAboutDisplay()
+        {
+            var main = new MainViewModel();
+            DisplayAboutMessage received = null;
+            Messenger.Default.Register<DisplayAboutMessage>(this, message => received = message);
+
+            main.DisplayAbout.Execute(null);
+            Messenger.Default.Unregister(this);
+
+            Assert.NotNull(received);
+            Assert.True(received.Show);
         }
     }
 }
