@@ -105,6 +105,8 @@ namespace Ovik.ViewModel
             for (int i = 0; i < videos.Count; i ++)
             {
                 ConversionStatus = "Processing " + (i + 1) + " of " + videos.Count + " videos.";
+                // The bar shows the share of the batch done, so one finished video doesn't fill it.
+                Progress = i * 100 / videos.Count;
 
                 VideoItem item = videos[i];
 
@@ -121,6 +123,13 @@ namespace Ovik.ViewModel
                 // A file named movie.avi in C:\v produces C:\v\movie.webm, overwriting it because
                 // of -y.
                 var nextFile = Path.Combine(path, filename + ".webm");
+
+                // A WebM source would be its own output and lost to -y, so it is skipped.
+                if (string.Equals(originalFilePath, nextFile, StringComparison.OrdinalIgnoreCase))
+                {
+                    Output += originalFilePath + " is already WebM and was skipped." + Environment.NewLine;
+                    continue;
+                }
 
                 // Paths are quoted so that spaces survive; a path containing a quote mark would
                 // break the arguments.
@@ -151,9 +160,19 @@ namespace Ovik.ViewModel
                 }
                 catch (Exception ex)
                 {
-                    // A failed start is only written to the console, and the loop moves on to the
-                    // next video.
+                    // A failed start is shown in the status, and the loop moves on to the next video.
                     Console.WriteLine(ex.Message);
+                    ConversionStatus = "Failed: " + ex.Message;
+                }
+                finally
+                {
+                    // The encoder is released once it has ended, and Cancel then finds none to kill.
+                    lock (_abortLock)
+                    {
+                        if (_process != null)
+                            _process.Dispose();
+                        _process = null;
+                    }
                 }
             }
         }
