@@ -122,10 +122,10 @@ namespace Ovik.ViewModel
 
                 // A file named movie.avi in C:\v produces C:\v\movie.webm, overwriting it because
                 // of -y.
-                var nextFile = Path.Combine(path, filename + ".webm");
+                var outputFile = Path.Combine(path, filename + ".webm");
 
                 // A WebM source would be its own output and lost to -y, so it is skipped.
-                if (string.Equals(originalFilePath, nextFile, StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(originalFilePath, outputFile, StringComparison.OrdinalIgnoreCase))
                 {
                     Output += originalFilePath + " is already WebM and was skipped." + Environment.NewLine;
                     continue;
@@ -133,7 +133,7 @@ namespace Ovik.ViewModel
 
                 // Paths are quoted so that spaces survive; a path containing a quote mark would
                 // break the arguments.
-                info.Arguments = String.Format("-i \"{0}\" -y -threads 4 \"{1}\"",originalFilePath, nextFile);
+                info.Arguments = String.Format("-i \"{0}\" -y -threads 4 \"{1}\"",originalFilePath, outputFile);
                 info.UseShellExecute = false;
                 info.ErrorDialog = false;
                 info.CreateNoWindow = true;
@@ -216,8 +216,8 @@ namespace Ovik.ViewModel
                 // Example: for "frame= 10 size= 512kB time=..." the text between "size=" and
                 // "time=" is "512kB" after trimming. If "time=" is missing, Substring throws.
                 int start = line.IndexOf("size=");
-                string frameSize = line.Substring(start + 5, line.IndexOf("time=") - start - 5);
-                OutputSize = frameSize.Trim();
+                string size = line.Substring(start + 5, line.IndexOf("time=") - start - 5);
+                OutputSize = size.Trim();
             }
         }
 
