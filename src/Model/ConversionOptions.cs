@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using EventHandler = System.EventHandler;
 
 namespace Ovik.Model
 {
